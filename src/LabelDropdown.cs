@@ -65,10 +65,9 @@ namespace DynamoSimulation.RSA.UI
                 if (labelType == (int)Label.Support)
                     availableNames.Add("None");
 
-                // Single throws when "Cable" is absent or appears more than once, so the member
-                // list must contain exactly one such entry.
+                // Members drop every "Cable" entry; a list without one is left as it is.
                 if (labelType == (int)Label.MemberBar)
-                    availableNames.Remove(availableNames.Single(r => r == "Cable"));
+                    availableNames.RemoveAll(r => r == "Cable");
 
                 numberOfAvailableNames = availableNames.Count;
 

@@ -65,11 +65,13 @@ namespace DynamoSimulation.RSA.UI.Tests
         }
 
         [Fact]
-        public void MembersFailWithoutCable()
+        public void MembersWithoutOrWithSeveralCableEntriesDropEachCable()
         {
             File.WriteAllLines(this.project, new[] { "I_LT_MEMBER_TYPE Beam" });
+            Assert.Equal(new[] { "Beam" }, Node.Names(new MemberBar()));
 
-            Assert.Throws<InvalidOperationException>(() => new MemberBar());
+            File.WriteAllLines(this.project, new[] { "I_LT_MEMBER_TYPE Cable", "I_LT_MEMBER_TYPE Beam", "I_LT_MEMBER_TYPE Cable" });
+            Assert.Equal(new[] { "Beam" }, Node.Names(new MemberBar()));
         }
 
         [Fact]
