@@ -17,7 +17,7 @@ namespace DynamoSimulation.RSA
     }
 
     /// <summary>
-    /// The result kinds; reactions pass 1, the force components.
+    /// The result kinds; reactions use the force components.
     /// </summary>
     public enum ResultType
     {

@@ -119,10 +119,9 @@ namespace DynamoSimulation.RSA.UI
     public class NodeReactions : ResultsDropDown
     {
         /// <summary>
-        /// Passes the raw value 1 instead of a ResultType member; GetResultsTypes returns the list
-        /// whose case matches it, or the force list when none does.
+        /// Reactions list the force components.
         /// </summary>
-        public NodeReactions() : base(1,"Reaction") { }
+        public NodeReactions() : base((int)ResultType.BarForce,"Reaction") { }
     }
     #endregion
 
