@@ -101,8 +101,8 @@ namespace DynamoSimulation.RSA.UI
         {
             // The output is a literal string fixed at build time; it does not change until the
             // node is rebuilt or the selection changes.
-            var functionCallNode = AstFactory.BuildStringNode(Items[SelectedIndex].Item.ToString());
-            var assign = AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), functionCallNode);
+            var stringNode = AstFactory.BuildStringNode(Items[SelectedIndex].Item.ToString());
+            var assign = AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), stringNode);
 
             return new[] { assign };
         }

@@ -19,11 +19,11 @@ namespace DynamoSimulation.RSA.UI
         private List<string> availableNames = new List<string>();
         private int numberOfAvailableNames;
 
-        protected LoadsDropDown(int str, string name) : base(name)
+        protected LoadsDropDown(int stringType, string name) : base(name)
         {
             // The list is set before PopulateItems because PostPopulateItems only reads
             // availableNames.
-            availableNames = new StringType().GetStringType(str);
+            availableNames = new StringType().GetStringType(stringType);
             PopulateItems();
         }
 
@@ -79,8 +79,8 @@ namespace DynamoSimulation.RSA.UI
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
         {
             // Emits the selected entry as a string constant assigned to output 0.
-            var functionCallNode = AstFactory.BuildStringNode(Items[SelectedIndex].Item.ToString());
-            var assign = AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), functionCallNode);
+            var stringNode = AstFactory.BuildStringNode(Items[SelectedIndex].Item.ToString());
+            var assign = AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), stringNode);
 
             return new[] { assign };
         }

@@ -77,8 +77,8 @@ namespace DynamoSimulation.RSA.UI
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
         {
             // The selected name becomes a string literal assigned to output 0.
-            var functionCallNode = AstFactory.BuildStringNode(Items[SelectedIndex].Item.ToString());
-            var assign = AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), functionCallNode);
+            var stringNode = AstFactory.BuildStringNode(Items[SelectedIndex].Item.ToString());
+            var assign = AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), stringNode);
 
             return new[] { assign };
         }
