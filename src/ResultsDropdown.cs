@@ -64,7 +64,7 @@ namespace DynamoSimulation.RSA.UI
                     this.Items.Add(new DynamoDropDownItem(str, str));
                 }
 
-                // Sorting is ordinal-aware string ordering of names, so forces become FX, FY, FZ,
+                // Sorting orders the names by the current culture, so forces become FX, FY, FZ,
                 // MX, MY, MZ and positions differ from the source list for stresses.
                 this.Items = this.Items.OrderBy(x => x.Name).ToObservableCollection();
             }
